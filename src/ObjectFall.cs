@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ObjectFall : MonoBehaviour {
+
+	public static bool isFallen = false;			//Whether an object has fallen; the game over screen resets it
+}
