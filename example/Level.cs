@@ -18,7 +18,7 @@ public static class Level
 		}
 		fire = Place ("Fire", 0, 100);
 		fire.AddComponent<FireScript> ();
-		GameObject destination = Place ("Destination", 0, 200);
+		GameObject destination = Place ("Destination", 50, 200);
 		GameObject bomb = Place ("Bomb", 40, 60);
 		bomb.tag = "Bomb";
 		GameObject prefabs = new GameObject ("Prefabs");		//Holds what the level instantiates, out of play

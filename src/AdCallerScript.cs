@@ -97,6 +97,12 @@ public class AdCallerScript : MonoBehaviour {
 	}
 
 	private bool showAdmob(){
+		if (interstitial.IsLoaded ()) {
+			interstitial.Show ();
+			// A shown interstitial is used up, so the next one is asked for now.
+			RequestInterstitial ();
+			return true;
+		}
 		return false;
 	}
 

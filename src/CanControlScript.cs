@@ -248,6 +248,8 @@ public GameObject record_scene_camera;
 		// The font is 1% of screen width, so 12 at a width of 1280. Integer division drops the
 		// fraction.
 		skin.label.fontSize = (Screen.width * 10/1000);
+
+		started = true;							//The level is set up, so the gameplay help texture shows until a key or press
     }
     
 	void Awake()
@@ -1117,7 +1119,7 @@ public GameObject record_scene_camera;
 
 				// This adds 20 seconds but leaves the menu paused. The other button resumes play.
 				GoalTimer += 20;
-				PlayerPrefs.SetInt("Reward Video" , 1);
+				PlayerPrefs.SetInt("RewardVideo" , 1);
 		        rewardVideo = false;
 			}
 			
@@ -1156,7 +1158,7 @@ public GameObject record_scene_camera;
 		ObjectFall.isFallen = false;
 			audio.mute = true;
 			Time.timeScale = 0;
-			GUI.DrawTexture (new Rect(0,0,Screen.width, Screen.height), GPBG);
+			GUI.DrawTexture (new Rect(0,0,Screen.width, Screen.height), GOBG);
 			Buttons.SetActive(false);
 			GUI.DrawTexture (new Rect(Screen.width * 0.3f, Screen.width * 0.1f,Screen.width * 0.4f, Screen.height * 0.1f) , GameOverTex);
 
@@ -1197,7 +1199,7 @@ public GameObject record_scene_camera;
 			
 			audio.mute = true;
 			Time.timeScale = 0;
-			GUI.DrawTexture (new Rect(0,0,Screen.width, Screen.height), GPBG);
+			GUI.DrawTexture (new Rect(0,0,Screen.width, Screen.height), LCBG);
 			GUI.DrawTexture (new Rect(Screen.width * 0.3f, Screen.width * 0.1f,Screen.width * 0.4f, Screen.height * 0.1f) , LevelClearTex);
 			
 			

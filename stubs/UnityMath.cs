@@ -45,8 +45,6 @@ namespace UnityEngine
 		public static float Distance (Vector3 a, Vector3 b) { Vector3 d = a - b; return (float)Math.Sqrt (d.x * d.x + d.y * d.y + d.z * d.z); }
 
 		internal static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
-
-		public override string ToString () { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Quaternion
@@ -144,7 +142,7 @@ namespace UnityEngine
 
 		public bool Contains (Vector2 point) { return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height; }
 
-		public override string ToString () { return "(" + x + ", " + y + ", " + width + ", " + height + ")"; }
+		public override string ToString () { return string.Format ("({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", x, y, width, height); }
 	}
 
 	// As GUI.matrix needs it: the rotation GUIUtility.RotateAroundPivot puts on what is drawn.
