@@ -41,7 +41,7 @@ public static class Level
 		truck.waterFall = Place ("WaterFall", 0, 3);
 		truck.waterFall.AddComponent<AudioSource> ().clip = Clip ("Water");
 		truck.waterFall.AddComponent<ParticleEmitter> ();
-		truck.alarm = new GameObject ("Alarm");
+		truck.alarm = new GameObject ("AlarmLight");
 		truck.alarm.AddComponent<AudioSource> ().clip = Clip ("Siren");
 		truck.firePlace = fire;
 		truck.destination2 = destination;
