@@ -56,7 +56,7 @@ namespace UnityEngine
 		// Calls the named method, public or not, on each behaviour of this object.
 		public void SendMessage (string methodName, object value)
 		{
-			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour> ().ToList ())
+			foreach (MonoBehaviour behaviour in behaviours.ToList ())
 				behaviour.Call (methodName, value);
 		}
 
