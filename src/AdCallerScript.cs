@@ -32,6 +32,8 @@ public class AdCallerScript : MonoBehaviour {
 	private static BannerView bannerView;
 
 	public void RequestBanner(){
+		if (bannerView != null)
+			bannerView.Destroy ();		// A reloaded scene's banner replaces the one still shown
 
 		// Create a 320x50 banner at the intended position.
 		bannerView = new BannerView(PlayerPrefs.GetString ("AdmobBanner"), AdSize.Banner, intendedAdPosition);
@@ -42,6 +44,8 @@ public class AdCallerScript : MonoBehaviour {
 	}
 
 	public void RequestInterstitial(){
+		if (interstitial != null)
+			interstitial.Destroy ();	// The one shown, or left by a reloaded scene, is released
 		// Initialize an InterstitialAd.
 		interstitial = new InterstitialAd(PlayerPrefs.GetString ("AdmobInter"));
 		AdRequest request = new AdRequest.Builder().Build();
@@ -166,9 +170,9 @@ public class AdCallerScript : MonoBehaviour {
 			break;
 		}
 									 					
-		// The stored value must parse as an integer; a non-numeric or missing setting makes
-		// int.Parse throw, and an unknown moment leaves adPosKey null.
-		switch (int.Parse(PlayerPrefs.GetString(adPosKey))) {
+		// A non-numeric or missing setting counts as an invalid value and falls back to Admob.
+		int adNetwork;
+		switch (int.TryParse(PlayerPrefs.GetString(adPosKey), out adNetwork) ? adNetwork : -1) {
 		case 0:
 			//No ad
 			Debug.Log ("No ad here");

@@ -327,9 +327,9 @@ public GameObject record_scene_camera;
 			nextpoint = true;									//The window showing the new destination is enabled
 		}
 				
-		// Reaching within 25 m of the destination ends the level directly, without going through
-		// level_complete.
-		if ( Vector3.Distance ( transform.position , destination2.transform.position ) < 25)	//Same corresponding logic here, calculating the distance
+		// Reaching within 25 m of the destination, once it shows, ends the level directly, without
+		// going through level_complete.
+		if ( destination2.activeSelf && Vector3.Distance ( transform.position , destination2.transform.position ) < 25)	//Same corresponding logic here, calculating the distance
 															//between the car and the beacon
 		{
 			LevelCompleted = true;																							//Setting Level completed to true thereby enabling the Levelcompleted game state
@@ -597,7 +597,7 @@ public GameObject record_scene_camera;
 			if ( !waterFall.audio.isPlaying )
 				waterFall.audio.Play ();				        //Play the water audio while the button is held
 		}
-		else if ( waterFall.particleEmitter.emit )              //Stop the water when the button is no longer held
+		else if ( waterFall.particleEmitter.emit && Input.touchCount == 0 )	//Stop the water when the mouse no longer holds the button; touches stop it below
 		{
 			waterFall.particleEmitter.emit = false;				//Turn off the water particle emitter on as a mouse up in the water button
 			waterFall.audio.Stop ();				            //Stop the audio or pause the audio on mouse up in the water button on screen
@@ -649,7 +649,7 @@ public GameObject record_scene_camera;
 			//These specific condition below are for the touch inputs for the different platforms we are using as such and 
 			//the logic behind is the same as what is ahead of this block of code
 
-		if ( Input.touchCount == 1)			//To stop the vehicle from moving on the touch count enabling the breaks 
+		if ( Input.touchCount == 1 && (Input.touches[0].phase == TouchPhase.Ended || Input.touches[0].phase == TouchPhase.Canceled))	//To stop the vehicle and the water when the last finger is lifted, enabling the breaks
 		{
 			FL.motorTorque = 0;				
 			FR.motorTorque = 0;				

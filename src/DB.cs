@@ -26,7 +26,7 @@ public class DB : MonoBehaviour {
 	void Start () {
 		// Writes defaults only for missing keys, so stored settings survive restarts.
 		if (!keyExists ("onLoad")) {
-			// Stored as strings because AdCallerScript reads them with GetString and int.Parse.
+			// Stored as strings because AdCallerScript reads them with GetString and int.TryParse.
 			PlayerPrefs.SetString ("onLoad", DefaultLoad.ToString());
 		}
 		if (!keyExists ("onPause")) {

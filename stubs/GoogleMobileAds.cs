@@ -48,5 +48,7 @@ namespace GoogleMobileAds.Api
 				Console.WriteLine ("AdMob interstitial " + id + " shown");
 			loaded = false;
 		}
+
+		public void Destroy () { loaded = false; }
 	}
 }

@@ -45,6 +45,10 @@ public class AdTests
 		Play.Run ("frames 1");
 		Assert.Contains ("Invalid value from server, so show Admob", output.ToString ());
 		Assert.Equal (1, output.Count ("interstitial admob-interstitial shown"));
+		PlayerPrefs.SetString ("onPause", "x");
+		PlayerPrefs.SetInt ("Pause", 1);
+		Play.Run ("frames 1");
+		Assert.Equal (2, output.Count ("interstitial admob-interstitial shown"));
 		Engine.objects.Find (o => o.name == "Ads").GetComponent<AdCallerScript> ().destroyBanner ();
 		Assert.Contains ("AdMob banner admob-banner destroyed", output.ToString ());
 	}

@@ -61,6 +61,7 @@ public class ControlTests
 		truck.SteerMaxAngle = 60;
 		Play.Run ("touch 0 Began 185.6 264", "frames 1", "touch 0 Moved 285.6 164", "frames 2");
 		Assert.Equal (3, truck.FL.steerAngle, 2);
+		Assert.Equal (0, truck.FL.brakeTorque);
 		Play.Run ("touch 0 Ended 285.6 164", "frames 30");
 		Assert.Equal (0, truck.FL.steerAngle);
 	}
@@ -77,6 +78,11 @@ public class ControlTests
 		Assert.Equal (1900, FireScript.fireHealth);
 		Play.Run ("release");
 		Assert.False (truck.waterFall.particleEmitter.emit || truck.waterFall.audio.isPlaying);
+		Engine.sounds.Clear ();
+		Play.Run ("touch 0 Stationary 1190 330", "frames 1", "touch 0 Stationary 1190 330", "frames 1");
+		Assert.Equal (new[] { "Water" }, Engine.sounds);
+		Play.Run ("touch 0 Ended 1190 330", "frames 1");
+		Assert.False (truck.waterFall.particleEmitter.emit);
 		Play.Run ("press 1190 330", "key Escape", "frames 1", "douse 50");
 		Assert.Equal (1900, FireScript.fireHealth);
 	}

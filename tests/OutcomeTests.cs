@@ -81,6 +81,8 @@ public class OutcomeTests
 		Play.Run ("frames 120");
 		Assert.Equal (0, arrow.rotation.eulerAngles.y, 1);
 		Assert.False (Play.Visible ("Destination"));
+		Play.Run ("goto 50 0 180");
+		Assert.False (Play.Shows ("texture bgLC"));
 		Play.Run ("goto 0 0 85", "frames 120");
 		Assert.True (Play.Visible ("Destination"));
 		Assert.True (Play.Shows ("label \"Follow the Arrow to the Next Destination\""));
