@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Jobs 15 and 16: the ad settings and the ads shown at each moment.
+// The ad settings and the ads shown at each moment.
 public class AdTests
 {
 	[Fact]

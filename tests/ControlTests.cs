@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 2 to 5: the pedals, the steering wheel, the water cannon and the alarm.
+// The pedals, the steering wheel, the water cannon and the alarm.
 public class ControlTests
 {
 	[Fact]

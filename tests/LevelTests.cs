@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1, 6 and 7: the level's start, the pause menu and the reward offer.
+// The level's start, the pause menu and the reward offer.
 public class LevelTests
 {
 	[Fact]

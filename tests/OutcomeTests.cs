@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 to 14: damage, hazards, the timer, the objectives and how a level ends.
+// Damage, hazards, the timer, the objectives and how a level ends.
 public class OutcomeTests
 {
 	[Fact]
