@@ -369,7 +369,7 @@ public GameObject record_scene_camera;
 
 			GetComponent<Rigidbody>().AddForce(transform.up * 1000000);
 			audio.PlayOneShot(blastSFX);
-			GameObject shit = Instantiate(blastEff, waterFall.transform.position + new Vector3(0,-1,4), transform.rotation) as GameObject;  //The import of the fireEffect and blast effect sound in the first place
+			Instantiate(blastEff, waterFall.transform.position + new Vector3(0,-1,4), transform.rotation);  //The import of the fireEffect and blast effect sound in the first place
 			Invoke("CallGameOver" , 5);			//The explosion should be seen further so we call the invoke method as was seen in the unity3d documentation.
 
 		}
