@@ -164,8 +164,8 @@ public GameObject record_scene_camera;
 		destination2.gameObject.SetActive(false); //This part of the script ensures that the destination which occurs as a rotating object is not
 													//available to be seen in the game starting phase
 
-		steerAngleft = FR_Transform.localEulerAngles.y;        // for front axle
-        steerAngright = FL_Transform.localEulerAngles.y;       // for front axle
+		steerAngright = FR_Transform.localEulerAngles.y;       // for front axle
+        steerAngleft = FL_Transform.localEulerAngles.y;        // for front axle
 
 		//The Sink PlayerPref is reset to 0 when the level is loaded
 
@@ -641,10 +641,10 @@ public GameObject record_scene_camera;
 		RL_Transform.Rotate((RL.rpm / 60 * 360 * Time.deltaTime), 0, 0);	//The rear left wheel rotates with the value obtained by converting the rpm value to r/s
 		RR_Transform.Rotate((RR.rpm / 60 * 360 * Time.deltaTime), 0, 0);	//The rear right wheel rotates with the value obtained by converting the rpm value to r/s
 
-    	// steerAngleft holds FR's starting yaw and steerAngright holds FL's, taken in Start.
+    	// steerAngright holds FR's starting yaw and steerAngleft holds FL's, taken in Start.
     	// Adding them keeps each wheel's rest orientation under steering.
-    	FR_Transform.localEulerAngles = new Vector3(0, steerAngle + steerAngleft, FR_Transform.localEulerAngles.z); // for front axle
-    	FL_Transform.localEulerAngles = new Vector3(0, steerAngle + steerAngright, FL_Transform.localEulerAngles.z); // for front axle
+    	FR_Transform.localEulerAngles = new Vector3(0, steerAngle + steerAngright, FR_Transform.localEulerAngles.z); // for front axle
+    	FL_Transform.localEulerAngles = new Vector3(0, steerAngle + steerAngleft, FL_Transform.localEulerAngles.z); // for front axle
 
 			//These specific condition below are for the touch inputs for the different platforms we are using as such and 
 			//the logic behind is the same as what is ahead of this block of code
